@@ -1,0 +1,74 @@
+using System;
+using System.Collections.Generic;
+using System.Collections;
+using System.Runtime.CompilerServices;
+
+namespace lifeisfree
+{
+    public sealed partial class OneBasedIntArray17A : IEnumerable, IEnumerable<int>
+    {
+        [IndexerName("index")]
+        internal int this[int param]
+        {
+            get
+            {
+                return NullBasedArray[param - 1];
+            }
+            set
+            {
+                NullBasedArray[param - 1] = value;
+            }
+        }
+
+        public OneBasedIntArray17A()
+        {
+            NullBasedArray = new int[16 + 1];
+        }
+
+        public OneBasedIntArray17A Clone()
+        {
+            OneBasedIntArray17A arrayClone;
+            arrayClone = new OneBasedIntArray17A();
+            Array.Copy(NullBasedArray, arrayClone.NullBasedArray, 16 + 1);
+            return arrayClone;
+        }
+
+        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator()
+        {
+            return NullBasedArray.GetEnumerator();
+        }
+
+        public System.Collections.Generic.IEnumerator<int> GetEnumerator()
+        {
+            return ((IEnumerable<int>)NullBasedArray).GetEnumerator();
+        }
+
+        public static bool operator ==(OneBasedIntArray17A a, OneBasedIntArray17A b)
+        {
+            int param;
+            param = 0;
+            do 
+            {
+                if (a.NullBasedArray[param] != b.NullBasedArray[param])
+                    return false;
+                param = param + 1;
+            }
+            while (param < 16 + 1);
+            return true;
+        }
+
+        public static bool operator !=(OneBasedIntArray17A a, OneBasedIntArray17A b)
+        {
+            int param;
+            param = 0;
+            do 
+            {
+                if (a.NullBasedArray[param] != b.NullBasedArray[param])
+                    return true;
+                param = param + 1;
+            }
+            while (param < 16 + 1);
+            return false;
+        }
+    }
+}

@@ -1,0 +1,11 @@
+using System;
+
+namespace lifeisfree
+{
+    public class MetadataAttribute : Attribute
+    {
+        public MetadataAttribute()
+        {
+        }
+    }
+}
