@@ -7,6 +7,8 @@ namespace lifeisfree
 {
     public sealed partial class ZeroBasedIntArray10 : IEnumerable, IEnumerable<int>
     {
+        public int[] NullBasedArray;
+
         [IndexerName("index")]
         internal int this[int param]
         {

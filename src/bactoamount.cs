@@ -7,6 +7,8 @@ namespace lifeisfree
 {
     public sealed partial class OffsetBacteryArray66 : IEnumerable, IEnumerable<bactery>
     {
+        public bactery[] NullBasedArray;
+
         [IndexerName("index")]
         internal bactery this[int param]
         {

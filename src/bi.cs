@@ -8,6 +8,8 @@ namespace lifeisfree
 {
     public sealed partial class OneBasedRectangleArray60 : IEnumerable, IEnumerable<RectangleABC>
     {
+        public RectangleABC[] NullBasedArray;
+
         [IndexerName("index")]
         internal RectangleABC this[int param]
         {

@@ -718,9 +718,9 @@ namespace lifeisfree
                         names[species - 1] = PABCSystem.PABCSystem.ParamStr(species);
                         while (true)
                         {
-                            if (!(PABCSystem.PABCSystem.Pos("\\", names[species - 1]) > 0))
+                            if (!(PABCSystem.PABCSystem.Pos(System.IO.Path.DirectorySeparatorChar.ToString(), names[species - 1]) > 0))
                                 break;
-                            PABCSystem.PABCSystem.Delete(ref names[species - 1], 1, PABCSystem.PABCSystem.Pos("\\", names[species - 1]));
+                            PABCSystem.PABCSystem.Delete(ref names[species - 1], 1, PABCSystem.PABCSystem.Pos(System.IO.Path.DirectorySeparatorChar.ToString(), names[species - 1]));
                         }
                         PABCSystem.PABCSystem.Delete(ref names[species - 1], PABCSystem.PABCSystem.Pos(".", names[species - 1]), PABCSystem.PABCSystem.Length(names[species - 1]));
                         drawcell(x, y);

@@ -7,6 +7,8 @@ namespace lifeisfree
 {
     public sealed partial class OneBasedIntArray17A : IEnumerable, IEnumerable<int>
     {
+        public int[] NullBasedArray;
+
         [IndexerName("index")]
         internal int this[int param]
         {
