@@ -48,6 +48,8 @@ namespace lifeisfree
 
         public static bool operator ==(OneBasedRectangleArray60 a, OneBasedRectangleArray60 b)
         {
+            if (ReferenceEquals(a, null) || ReferenceEquals(b, null))
+                return ReferenceEquals(a, b);
             int param;
             param = 0;
             do 
@@ -62,6 +64,8 @@ namespace lifeisfree
 
         public static bool operator !=(OneBasedRectangleArray60 a, OneBasedRectangleArray60 b)
         {
+            if (ReferenceEquals(a, null) || ReferenceEquals(b, null))
+                return !ReferenceEquals(a, b);
             int param;
             param = 0;
             do 

@@ -120,6 +120,8 @@ public class LifeTests
                     {
                         Assert.Equal(new[] { 10, 100, 30, 50, 60, 80, 40 }, b.skills.NullBasedArray);
                         Assert.Equal(new[] { 0, 0, 0, 0, 0, 0, 0, 0, 40 }, b.logic[6].NullBasedArray);
+                        Assert.False(b.waiting == null);
+                        Assert.True(b.waiting != null);
                     }
                 }
         Assert.Equal(2, found);

@@ -47,6 +47,8 @@ namespace lifeisfree
 
         public static bool operator ==(OneBasedIntArray9A a, OneBasedIntArray9A b)
         {
+            if (ReferenceEquals(a, null) || ReferenceEquals(b, null))
+                return ReferenceEquals(a, b);
             int param;
             param = 0;
             do 
@@ -61,6 +63,8 @@ namespace lifeisfree
 
         public static bool operator !=(OneBasedIntArray9A a, OneBasedIntArray9A b)
         {
+            if (ReferenceEquals(a, null) || ReferenceEquals(b, null))
+                return !ReferenceEquals(a, b);
             int param;
             param = 0;
             do 
