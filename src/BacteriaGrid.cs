@@ -11,7 +11,7 @@ namespace lifeisfree
         {
             get
             {
-                return NullBasedArray[param - -2];
+                return NullBasedArray[param + 2];
             }
         }
 
@@ -22,7 +22,7 @@ namespace lifeisfree
             row = -2;
             while (true)
             {
-                NullBasedArray[row - -2] = new OffsetBacteryArray66();
+                NullBasedArray[row + 2] = new OffsetBacteryArray66();
                 if (!(row < 63))
                     break;
                 row++;

@@ -14,11 +14,11 @@ namespace lifeisfree
         {
             get
             {
-                return NullBasedArray[param - -2];
+                return NullBasedArray[param + 2];
             }
             set
             {
-                NullBasedArray[param - -2] = value;
+                NullBasedArray[param + 2] = value;
             }
         }
 
