@@ -766,7 +766,7 @@ namespace lifeisfree
             GraphABC.GraphABC.Window().Height = 800;
             GraphABC.GraphABC.Window().Width = 1000;
             GraphABC.GraphABC.Window().Left = rosttravy;
-            GraphABC.GraphABC.Window().top = rosttravy;
+            GraphABC.GraphABC.Window().Top = rosttravy;
             PABCSystem.PABCSystem.Randomize();
             {
                 int lastX = 63;
@@ -953,10 +953,10 @@ namespace lifeisfree
                 PABCSystem.PABCSystem.IsConsoleApplication = false;
                 PABCSystem.PABCSystem.__CONFIG__.Add("locale", "ru");
                 PABCSystem.PABCSystem.__CONFIG__.Add("full_locale", "ru-RU");
-                PABCSystem_implementation______.PABCSystem_implementation______.eg();
-                GraphABCHelper_implementation______.GraphABCHelper_implementation______.ei();
-                GraphABC_implementation______.GraphABC_implementation______.ep();
-                ABCObjects_implementation______.ABCObjects_implementation______.er();
+                PABCSystem_implementation______.PABCSystem_implementation______.Init();
+                GraphABCHelper_implementation______.GraphABCHelper_implementation______.Init();
+                GraphABC_implementation______.GraphABC_implementation______.Init();
+                ABCObjects_implementation______.ABCObjects_implementation______.Init();
             }
         }
 

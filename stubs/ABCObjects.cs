@@ -33,7 +33,7 @@ namespace ABCObjects_implementation______
     public static class ABCObjects_implementation______
     {
         // The unit's initializer: nothing to set up in the stand-in.
-        public static void er()
+        public static void Init()
         {
         }
     }

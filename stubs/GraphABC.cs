@@ -29,7 +29,7 @@ namespace GraphABC
             set { GraphABC.OnWindow(form => form.Left = value); }
         }
 
-        public int top
+        public int Top
         {
             set { GraphABC.OnWindow(form => form.Top = value); }
         }
@@ -127,7 +127,7 @@ namespace GraphABCHelper_implementation______
     public static class GraphABCHelper_implementation______
     {
         // The unit's initializer: nothing to set up in the stand-in.
-        public static void ei()
+        public static void Init()
         {
         }
     }
@@ -139,7 +139,7 @@ namespace GraphABC_implementation______
     {
         // Opens the graphics window on a thread of its own, with its own message loop, and returns
         // once it is up. Closing it ends the program.
-        public static void ep()
+        public static void Init()
         {
             ManualResetEvent up = new ManualResetEvent(false);
             Thread thread = new Thread(() =>

@@ -67,7 +67,7 @@ namespace PABCSystem_implementation______
     public static class PABCSystem_implementation______
     {
         // The unit's initializer: the stand-in's state is set up where it is declared.
-        public static void eg()
+        public static void Init()
         {
         }
     }
