@@ -6,35 +6,35 @@ namespace lifeisfree
     [Metadata]
     public partial class lifeisfree
     {
-        public static System.Int32 x;
-        public static System.Int32 y;
-        public static System.Int32 CellWidth;
-        public static System.Int32 CellHeight;
-        public static System.Int32 colormn;
-        public static System.Int32 Seconds;
-        public static System.Int32 Minutes;
-        public static System.Int32 Hours;
-        public static System.Int32 Days;
-        public static System.Int32 sttrava;
-        public static System.Int32 stmin;
-        public static System.Int32 stmax;
-        public static System.Int32 SpeciesCount;
+        public static int x;
+        public static int y;
+        public static int CellWidth;
+        public static int CellHeight;
+        public static int colormn;
+        public static int Seconds;
+        public static int Minutes;
+        public static int Hours;
+        public static int Days;
+        public static int sttrava;
+        public static int stmin;
+        public static int stmax;
+        public static int SpeciesCount;
         public static StatGrid stat;
         public static StatGrid statmax;
-        public const System.Int32 tick = 0;
-        public const System.Int32 razmer = 60;
-        public const System.Int32 WindowWidth = 800;
-        public const System.Int32 WindowHeight = 800;
-        public const System.Int32 buffer = 3;
-        public const System.Int32 rosttravy = 10;
-        public const System.Int32 maxtrava = 50;
-        public const System.Int32 pererisovka = 50;
-        public static System.Int32 time;
+        public const int tick = 0;
+        public const int razmer = 60;
+        public const int WindowWidth = 800;
+        public const int WindowHeight = 800;
+        public const int buffer = 3;
+        public const int rosttravy = 10;
+        public const int maxtrava = 50;
+        public const int pererisovka = 50;
+        public static int time;
         public static WaitGrid travawait;
         public static GrassGrid trava;
         public static BacteriaGrid givnost;
         public static ViewGrid CellViews;
-        public static System.String[] names;
+        public static string[] names;
         public static System.Drawing.Color[] colors;
         public static bool IsInitialized;
 
