@@ -312,7 +312,7 @@ namespace lifeisfree
         public static void drawcell(int x, int y)
         {
             if (givnost[x].NullBasedArray[y + 2] == null)
-                CellViews[x].NullBasedArray[y - 1].Color = GraphABC.GraphABC.RGB(0, (byte)(trava[x].NullBasedArray[y + 2] * colormn), 0);
+                CellViews[x].NullBasedArray[y - 1].Color = GraphABC.GraphABC.RGB(0, trava[x].NullBasedArray[y + 2] * colormn, 0);
             else
                 CellViews[x].NullBasedArray[y - 1].Color = givnost[x].NullBasedArray[y + 2].color;
         }
@@ -540,7 +540,7 @@ namespace lifeisfree
 
         public static void drawcellfirst(int x, int y)
         {
-            System.Drawing.Color col = GraphABC.GraphABC.RGB(0, (byte)(trava[x].NullBasedArray[y + 2] * colormn), 0);
+            System.Drawing.Color col = GraphABC.GraphABC.RGB(0, trava[x].NullBasedArray[y + 2] * colormn, 0);
             CellViews[x].NullBasedArray[y - 1] = new ABCObjects.RectangleABC((x - 1) * CellWidth, (y - 1) * CellHeight, CellWidth, CellHeight, col);
         }
 
@@ -689,21 +689,19 @@ namespace lifeisfree
         public static void myShown(object sender, System.EventArgs e)
         {
             SpeciesCount = PABCSystem.PABCSystem.ParamCount();
-            int nameCount = PABCSystem.PABCSystem.ParamCount();
-            System.Array.Resize<System.String>(ref names, nameCount);
+            System.Array.Resize(ref names, SpeciesCount);
             {
                 int index = 0;
                 while (true)
                 {
-                    if (index >= nameCount)
+                    if (index >= SpeciesCount)
                         break;
                     if (names[index] == null || names[index] == "")
                         names[index] = "";
                     index++;
                 }
             }
-            int colorCount = PABCSystem.PABCSystem.ParamCount();
-            System.Array.Resize<System.Drawing.Color>(ref colors, colorCount);
+            System.Array.Resize(ref colors, SpeciesCount);
             {
                 int species;
                 int lastSpecies = PABCSystem.PABCSystem.ParamCount();
