@@ -357,7 +357,7 @@ namespace lifeisfree
                         damage = givnost[x + dx].NullBasedArray[y + dy + 2].massa;
                     givnost[x + dx].NullBasedArray[y + dy + 2].massa = givnost[x + dx].NullBasedArray[y + dy + 2].massa - damage;
                     givnost[x].NullBasedArray[y + 2].massa = givnost[x].NullBasedArray[y + 2].massa + PABCSystem.PABCSystem.Round(damage * 0.6);
-                    if (givnost[x + dx].NullBasedArray[y + dy + 2].massa > 0 && PABCSystem.PABCSystem.Random(100) > rosttravy + PABCSystem.PABCSystem.Random(givnost[x + dx].NullBasedArray[y + dy + 2].skills.NullBasedArray[4]) + PABCSystem.PABCSystem.Random(givnost[x + dx].NullBasedArray[y + dy + 2].skills.NullBasedArray[4]))
+                    if (givnost[x + dx].NullBasedArray[y + dy + 2].massa > 0 && PABCSystem.PABCSystem.Random(100) > 10 + PABCSystem.PABCSystem.Random(givnost[x + dx].NullBasedArray[y + dy + 2].skills.NullBasedArray[4]) + PABCSystem.PABCSystem.Random(givnost[x + dx].NullBasedArray[y + dy + 2].skills.NullBasedArray[4]))
                     {
                         int counter = PABCSystem.PABCSystem.Random(givnost[x + dx].NullBasedArray[y + dy + 2].massa / 5) + PABCSystem.PABCSystem.Random(givnost[x + dx].NullBasedArray[y + dy + 2].massa / 5);
                         if (counter > givnost[x].NullBasedArray[y + 2].massa)
@@ -548,11 +548,11 @@ namespace lifeisfree
         {
             GraphABC.GraphABC.Brush().Color = System.Drawing.Color.White;
             Seconds++;
-            if (Seconds > razmer)
+            if (Seconds > 60)
             {
                 Seconds = 0;
                 Minutes++;
-                if (Minutes > razmer)
+                if (Minutes > 60)
                 {
                     Minutes = 0;
                     Hours++;
@@ -761,10 +761,10 @@ namespace lifeisfree
             colormn = 5;
             CellWidth = 13;
             CellHeight = CellWidth;
-            GraphABC.GraphABC.Window().Height = 800;
+            GraphABC.GraphABC.Window().Height = WindowHeight;
             GraphABC.GraphABC.Window().Width = 1000;
-            GraphABC.GraphABC.Window().Left = rosttravy;
-            GraphABC.GraphABC.Window().Top = rosttravy;
+            GraphABC.GraphABC.Window().Left = 10;
+            GraphABC.GraphABC.Window().Top = 10;
             PABCSystem.PABCSystem.Randomize();
             {
                 int lastX = 63;
@@ -819,7 +819,7 @@ namespace lifeisfree
                         if (!(y > lastY))
                             while (true)
                             {
-                                trava[x].NullBasedArray[y + 2] = PABCSystem.PABCSystem.Random(50);
+                                trava[x].NullBasedArray[y + 2] = PABCSystem.PABCSystem.Random(maxtrava);
                                 if (!(y < lastY))
                                     break;
                                 y++;
@@ -896,7 +896,7 @@ namespace lifeisfree
                                 while (true)
                                 {
                                     if (time % rosttravy == 0)
-                                        if (trava[x].NullBasedArray[y + 2] < 50)
+                                        if (trava[x].NullBasedArray[y + 2] < maxtrava)
                                         {
                                             travawait[x].NullBasedArray[y - 1] = travawait[x].NullBasedArray[y - 1] - 1;
                                             if (travawait[x].NullBasedArray[y - 1] < 0)
